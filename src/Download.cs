@@ -15,8 +15,10 @@ namespace CMR_Setup
         {
             try
             {
-                WebClient client = new WebClient();
-                client.DownloadFile(address, path);
+                using (WebClient client = new WebClient())
+                {
+                    client.DownloadFile(address, path);
+                }
                 return false;
             }
             catch (WebException ex)
@@ -36,9 +38,11 @@ namespace CMR_Setup
                     Directory.CreateDirectory(@"C:\Program Files\belmefen\app\cmr_console\");
                 }
             }
-            catch(Exception)
+            catch(Exception ex)
             {
                 CanWriteToFolder = false;
+                CMR_Installer_Var.Error = ex.ToString();
+                CMR_Installer_Var.Tried_To_Install = true;
             }
             if (CanWriteToFolder)
             {
@@ -62,8 +66,11 @@ namespace CMR_Setup
                 Directory.Delete(@"C:\Program Files\belmefen\app\cmr_console\", true);
                 CMR_Installer_Var.IsUninstalled = true;
             }
-            catch
-            { }
+            catch (Exception ex)
+            {
+                CMR_Installer_Var.Error = ex.ToString();
+            }
+            CMR_Installer_Var.Tried_To_Uninstall = true;
         }
     }
 }

@@ -7,5 +7,7 @@ namespace CMR_Setup
 
         public static bool IsUninstalled;
         public static bool Tried_To_Uninstall;
+
+        public static string Error;
     }
 }

@@ -58,12 +58,34 @@ namespace CMR_Setup
             {
                 Step3.Visibility = Visibility.Visible;
             }
+            else if (CMR_Installer_Var.Tried_To_Install)
+            {
+                CMR_Installer_Var.Tried_To_Install = false;
+                Step2.Visibility = Visibility.Hidden;
+                ShowError();
+            }
         }
         private void CheckIfUninstalled_Timer(object sender, EventArgs e)
         {
             if (CMR_Installer_Var.IsUninstalled)
             {
                 Step13.Visibility = Visibility.Visible;
+            }
+            else if (CMR_Installer_Var.Tried_To_Uninstall)
+            {
+                CMR_Installer_Var.Tried_To_Uninstall = false;
+                Step12.Visibility = Visibility.Hidden;
+                ShowError();
+            }
+        }
+
+        private void ShowError()
+        {
+            string error = CMR_Installer_Var.Error;
+            CMR_Installer_Var.Error = null;
+            if (error != null)
+            {
+                MessageBox.Show(error);
             }
         }
 

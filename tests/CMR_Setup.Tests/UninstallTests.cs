@@ -3,6 +3,7 @@ using Xunit;
 
 namespace CMR_Setup.Tests
 {
+    [Collection("Install folder")]
     public class UninstallTests
     {
         [Fact]
@@ -10,9 +11,13 @@ namespace CMR_Setup.Tests
         {
             const string folder = @"C:\Program Files\belmefen\app\cmr_console\";
             CMR_Installer_Var.IsUninstalled = false;
+            CMR_Installer_Var.Tried_To_Uninstall = false;
+            CMR_Installer_Var.Error = null;
 
             Download.UninstallCMRClient();
             Assert.False(CMR_Installer_Var.IsUninstalled);
+            Assert.True(CMR_Installer_Var.Tried_To_Uninstall);
+            Assert.NotNull(CMR_Installer_Var.Error);
 
             Directory.CreateDirectory(folder);
             File.WriteAllText(Path.Combine(folder, "CMRConsole.exe"), "console");
