@@ -36,15 +36,15 @@ namespace CMR_Setup
         }
         private void Step_Loaded(object sender, RoutedEventArgs e)
         {
-            Step2.Visibility = Visibility.Hidden;
-            Step3.Visibility = Visibility.Hidden;
-            Step12.Visibility = Visibility.Hidden;
-            Step13.Visibility = Visibility.Hidden;
+            Installing_Step.Visibility = Visibility.Hidden;
+            Installed_Step.Visibility = Visibility.Hidden;
+            Uninstalling_Step.Visibility = Visibility.Hidden;
+            Uninstalled_Step.Visibility = Visibility.Hidden;
         }
 
         private void Install_Click(object sender, RoutedEventArgs e)
         {
-            Step2.Visibility = Visibility.Visible;
+            Installing_Step.Visibility = Visibility.Visible;
             Thread tDownload = new Thread(Download.DownloadCMRClient);
             tDownload.Start();
             timer.Interval = TimeSpan.FromSeconds(1);
@@ -56,12 +56,12 @@ namespace CMR_Setup
         {
             if (CMR_Installer_Var.IsInstalled)
             {
-                Step3.Visibility = Visibility.Visible;
+                Installed_Step.Visibility = Visibility.Visible;
             }
             else if (CMR_Installer_Var.Tried_To_Install)
             {
                 CMR_Installer_Var.Tried_To_Install = false;
-                Step2.Visibility = Visibility.Hidden;
+                Installing_Step.Visibility = Visibility.Hidden;
                 ShowError();
             }
         }
@@ -69,12 +69,12 @@ namespace CMR_Setup
         {
             if (CMR_Installer_Var.IsUninstalled)
             {
-                Step13.Visibility = Visibility.Visible;
+                Uninstalled_Step.Visibility = Visibility.Visible;
             }
             else if (CMR_Installer_Var.Tried_To_Uninstall)
             {
                 CMR_Installer_Var.Tried_To_Uninstall = false;
-                Step12.Visibility = Visibility.Hidden;
+                Uninstalling_Step.Visibility = Visibility.Hidden;
                 ShowError();
             }
         }
@@ -104,7 +104,7 @@ namespace CMR_Setup
 
         private void Uninstall_Click(object sender, RoutedEventArgs e)
         {
-            Step12.Visibility = Visibility.Visible;
+            Uninstalling_Step.Visibility = Visibility.Visible;
             Thread tDownload = new Thread(Download.UninstallCMRClient);
             tDownload.Start();
             timer.Interval = TimeSpan.FromSeconds(1);
