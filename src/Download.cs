@@ -46,9 +46,9 @@ namespace CMR_Setup
             }
             if (CanWriteToFolder)
             {
-                bool download = DownloadFile(@"https://downloads.example/console/CMRConsole.exe", @"C:\Program Files\belmefen\app\cmr_console\CMRConsole.exe");
+                bool downloadFailed = DownloadFile(@"https://downloads.example/console/CMRConsole.exe", @"C:\Program Files\belmefen\app\cmr_console\CMRConsole.exe");
                 CMR_Installer_Var.Tried_To_Install = true;
-                if (!download)
+                if (!downloadFailed)
                 {
                     CMR_Installer_Var.IsInstalled = true;
                 }
