@@ -45,8 +45,7 @@ namespace CMR_Setup
         private void Install_Click(object sender, RoutedEventArgs e)
         {
             Installing_Step.Visibility = Visibility.Visible;
-            Thread tDownload = new Thread(Download.DownloadCMRClient);
-            tDownload.Start();
+            new Thread(Download.DownloadCMRClient).Start();
             timer.Interval = TimeSpan.FromSeconds(1);
             timer.Tick += CheckIfInstalled_Timer;
             timer.Start();
@@ -105,8 +104,7 @@ namespace CMR_Setup
         private void Uninstall_Click(object sender, RoutedEventArgs e)
         {
             Uninstalling_Step.Visibility = Visibility.Visible;
-            Thread tDownload = new Thread(Download.UninstallCMRClient);
-            tDownload.Start();
+            new Thread(Download.UninstallCMRClient).Start();
             timer.Interval = TimeSpan.FromSeconds(1);
             timer.Tick += CheckIfUninstalled_Timer;
             timer.Start();
